@@ -7,16 +7,9 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO;
 using System.Data.OleDb;
-using SysTools;
-using SysWriter;
-using SysReaderManager;
-using SysWriterManager;
-using SysParser;
 using System.Threading;
 using log4net;
-using SYSMessaging;
-using ADExchange;
-using SYSLocalLibrary;
+using TORTEZA.SysMessagingItems;
 using System.Resources;
 using SysFramework;
 using SysFramework.Tools;
@@ -289,8 +282,9 @@ namespace MailMigrationWizard
             {
                 Splash_Screen objScr = new Splash_Screen();
                 objScr.Show();
-                // Sleep blocks the UI thread for 5 seconds. The splash is shown without a message
-                // loop running, so it may not repaint during this time.
+                // Sleep blocks the UI thread for 5 seconds with no message loop running, so the
+                // splash is painted once before it.
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(5000);
                 objScr.Close();
             }
