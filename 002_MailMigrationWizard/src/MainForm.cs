@@ -130,7 +130,7 @@ namespace MailMigrationWizard
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             string strKey = "";
-            bool isKeyProcessed = false; Console.WriteLine("KEY " + keyData + " " + (int)keyData);
+            bool isKeyProcessed = false;
             try
             {
                 // Shortcut keys map the raw Keys value, modifiers included, to an action name.
