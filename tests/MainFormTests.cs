@@ -14,10 +14,23 @@ namespace MailMigrationWizard.Tests
         private static readonly string m_strInterop = Path.Combine(m_strStartupPath, "Interop.Domino.dll");
 
         [Fact]
-        public void DemoStartShowsTheFirstStep()
+        public void DemoStartWithTheSettingsShowsTheTitleAndTheFirstStep()
         {
-            using (MainForm objForm = WizardTestHelpers.StartDemo())
+            KeyValueConfigurationCollection objSettings = new KeyValueConfigurationCollection();
+            objSettings.Add("Company", "TORTEZA");
+            objSettings.Add("Product", "Mail Migration Wizard");
+            objSettings.Add("Version", "1.0");
+            objSettings.Add("ScanFile", "NSF");
+            objSettings.Add("BuyLink", "http://localhost/buy");
+            objSettings.Add("ExportType", "PST");
+            objSettings.Add("NoOFExportOption", "1");
+            object[] arrArgs = { objSettings };
+            typeof(MainForm).Assembly.GetType("MailMigrationWizard.Program").GetMethod("GetSettingValue").Invoke(null, arrArgs);
+
+            using (MainForm objForm = new MainForm("DEMO", "100"))
             {
+                objForm.Show();
+                Assert.Equal("TORTEZA Mail Migration Wizard 1.0 - Demo Version", objForm.Text);
                 Assert.IsType<FirstStepUsrCntrl>(objForm.m_objFirstStepUsrCntrl);
                 Assert.Contains(objForm.m_objFirstStepUsrCntrl, objForm.panel_Main.Controls.Cast<Control>());
             }
