@@ -24,11 +24,10 @@ namespace MailMigrationWizard.Tests
             objSettings.Add("BuyLink", "http://localhost/buy");
             objSettings.Add("ExportType", "PST");
             objSettings.Add("NoOFExportOption", "1");
-            object[] arrArgs = { objSettings };
-            typeof(MainForm).Assembly.GetType("MailMigrationWizard.Program").GetMethod("GetSettingValue").Invoke(null, arrArgs);
-
-            using (MainForm objForm = new MainForm("DEMO", "100"))
+            using (MainForm objForm = WizardTestHelpers.StartDemo())
             {
+                object[] arrArgs = { objSettings };
+                typeof(MainForm).Assembly.GetType("MailMigrationWizard.Program").GetMethod("GetSettingValue").Invoke(null, arrArgs);
                 objForm.Show();
                 Assert.Equal("TORTEZA Mail Migration Wizard 1.0 - Demo Version", objForm.Text);
                 Assert.IsType<FirstStepUsrCntrl>(objForm.m_objFirstStepUsrCntrl);
@@ -39,7 +38,7 @@ namespace MailMigrationWizard.Tests
         [Fact]
         public void WrongActivationCodeGetsNoControls()
         {
-            MainForm objForm = new MainForm("DEMO", "999");
+            MainForm objForm = WizardTestHelpers.StartDemo("999");
             Assert.Empty(objForm.Controls);
             Assert.Null(objForm.m_objFirstStepUsrCntrl);
         }

@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using MailMigrationWizard;
 
@@ -11,14 +12,10 @@ namespace MailMigrationWizard.Tests
     static class WizardTestHelpers
     {
         /// <summary>
-        /// Mono's RefreshSection keeps appSettings as they were first read in a process, so the
-        /// config says IsFirstRun before any start reads it.
+        /// Mono keeps the config as it was first read in a process (RefreshSection does not
+        /// reload it), so it says IsFirstRun before any test runs.
         /// </summary>
-        static WizardTestHelpers()
-        {
-            SetFirstRun();
-        }
-
+        [ModuleInitializer]
         public static void SetFirstRun()
         {
             Configuration objConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -27,10 +24,10 @@ namespace MailMigrationWizard.Tests
             ConfigurationManager.RefreshSection("appSettings");
         }
 
-        public static MainForm StartDemo()
+        public static MainForm StartDemo(string p_strActivationCode = "100")
         {
             MessageClass.SourceType = "NSF";
-            return new MainForm("DEMO", "100");
+            return new MainForm("DEMO", p_strActivationCode);
         }
 
         public static bool PressKey(MainForm p_objForm, Keys p_keyData)
@@ -38,5 +35,16 @@ namespace MailMigrationWizard.Tests
             object[] arrArgs = { new Message(), p_keyData };
             return (bool)typeof(MainForm).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(p_objForm, arrArgs);
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// Lets the compiler run a method when the test assembly loads; net48 does not declare it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
