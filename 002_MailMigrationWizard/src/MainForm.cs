@@ -134,7 +134,7 @@ namespace MailMigrationWizard
             try
             {
                 // Shortcut keys map the raw Keys value, modifiers included, to an action name.
-                // Returning false lets the key fall through to the normal menu shortcut handling.
+                // A key not handled here falls through to the normal menu shortcut handling.
                 if (m_OBJClassResManger.m_dictShortcutKeys.ContainsKey((int)keyData))
                 {
                     m_OBJClassResManger.m_dictShortcutKeys.TryGetValue((int)keyData, out strKey);
@@ -160,10 +160,9 @@ namespace MailMigrationWizard
                             isKeyProcessed = true;
                             break;
                         case "CloseApplication":
-                            // Called with a null FormClosingEventArgs. If the user answers No,
-                            // setting e.Cancel throws, and the surrounding catch hides it, so the
-                            // form simply stays open.
-                            MainForm_FormClosing(null, null);
+                            // If the user answers No, the handler cancels these event args and the
+                            // form stays open.
+                            MainForm_FormClosing(null, new FormClosingEventArgs(CloseReason.UserClosing, false));
                             isKeyProcessed = true;
                             break;
                         case "AboutUs":
@@ -195,7 +194,7 @@ namespace MailMigrationWizard
             catch (Exception objException)
             {
             }
-            return isKeyProcessed;
+            return isKeyProcessed || base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void AddcomponentToMainForm()
@@ -267,12 +266,13 @@ namespace MailMigrationWizard
                     
                     // File.Copy here does not overwrite. If the delete above failed silently,
                     // because the old interop is locked or loaded, this copy throws and the outer
-                    // catch swallows it, leaving the previous Interop.Domino.dll in place.
+                    // catch logs it, leaving the previous Interop.Domino.dll in place.
                     File.Copy(InterOpAssemblyPath, Path.Combine(AssemblyPath, "Interop.Domino.dll"));
                 }                
             }
             catch (Exception excep)
             {
+                m_objLogFile.Error(CLASS_NAME + "->LoadDominoDll()", excep);
             }
         }
 
@@ -368,11 +368,11 @@ namespace MailMigrationWizard
                     objProcess.StartInfo.RedirectStandardOutput = true;
                     objProcess.Start();
                     objProcess.WaitForExit();
+                    // regsvr32 exits with 0 only when the registration succeeded.
+                    isSuccess = objProcess.ExitCode == 0;
                     objProcess.Close();
-                    // Success only means regsvr32 ran to completion. Its exit code is not checked,
-                    // so a failed registration is still reported as success.
-                    isSuccess = true;
-                    m_objLogFile.Error(CLASS_NAME + "->RegisterLNCOM(): \"SysToolsInternal.dll\" registered successfully.");                    
+                    if (isSuccess)
+                        m_objLogFile.Error(CLASS_NAME + "->RegisterLNCOM(): \"SysToolsInternal.dll\" registered successfully.");                    
                 }
                 catch (Exception excepRegAssembly)
                 { }
@@ -435,6 +435,7 @@ namespace MailMigrationWizard
                     strLotusnoteVersion = LotusNoteKey.GetValue(strkeys).ToString();
                     break;
                 }
+                LotusNoteKey.Close();
             }
             catch (Exception excep)
             {

@@ -95,6 +95,7 @@ namespace MailMigrationWizard
 
                     string output = build.StandardOutput.ReadToEnd();
                     build.WaitForExit();
+                    build.Close();
 
                     // The helper is expected to write two lines, a "true"/"false" flag and then a
                     // version; the trailing '\r' of Windows line endings is trimmed off each.

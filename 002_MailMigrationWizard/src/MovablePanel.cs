@@ -114,6 +114,7 @@ namespace MailMigrationWizard
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (e.Button == MouseButtons.Left && m_parent != null && m_movable)
             {
                 // Moving the window moves the panel with it, so e.X stays relative to the same
