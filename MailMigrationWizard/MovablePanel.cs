@@ -42,22 +42,22 @@ namespace MailMigrationWizard
             m_parent = null;
         }
 
-        private MyEnum n;
+        private BorderColor m_borderColor;
 
-        public MyEnum PanelBorderColor
+        public BorderColor PanelBorderColor
         {
             get
             {
-                return n;
+                return m_borderColor;
             }
 
             set
             {
-                n = value;
+                m_borderColor = value;
             }
         }
 
-        public enum MyEnum
+        public enum BorderColor
         {
             Default,
             Black,
