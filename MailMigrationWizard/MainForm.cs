@@ -91,7 +91,7 @@ namespace MailMigrationWizard
                 // throws. The catch below then logs the error and skips the rest of start-up,
                 // including InitializeComponent's later steps.
                 string IsFirstRun = System.Configuration.ConfigurationManager.AppSettings["IsFirstRun"].ToUpper();
-                if (IsFirstRun.ToUpper() == "TRUE".ToUpper())
+                if (IsFirstRun == "TRUE")
                 {
                     // Registration happens only on the first run. The flag is written back as
                     // "false" in the exe config right afterwards, so a failed registration is not
@@ -305,7 +305,6 @@ namespace MailMigrationWizard
             SysToolsInternalLib.LotusNotesReader m_objReader = null;
             try
             {
-                m_objReader = null;
                 try
                 {
                     m_objReader = new SysToolsInternalLib.LotusNotesReaderClass();
@@ -319,7 +318,7 @@ namespace MailMigrationWizard
                     object strRegisteryData = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Lotus\Notes\", "Path", null);
                     if (strRegisteryData != null)
                     {
-                        bool b = RegisterLNCOM(strRegisteryData.ToString());
+                        RegisterLNCOM(strRegisteryData.ToString());
                     }
                 }
             }
@@ -416,7 +415,6 @@ namespace MailMigrationWizard
         /// </summary>
         public string ReadRegistry()
         {
-            string strMthdName = "ReadRegistry()";
             string strLotusnoteVersion = string.Empty;
             string LotusNoteSubkey = @"Lotus.NotesSession\CurVer";
 
@@ -458,8 +456,7 @@ namespace MailMigrationWizard
                 m_objLogFile.Error(CLASS_NAME + "-> Lotus Notes Version : " + p_strNotesVersion);
                 AssemblyPath = Application.StartupPath;
 
-                string strVersion = p_strNotesVersion;
-                switch (strVersion)
+                switch (p_strNotesVersion)
                 {
                     case "Lotus.NotesSession.6.5":
                         InterOpAssemblyPath = Path.Combine(AssemblyPath, @"Assembly\6.5\Interop.Domino.dll");
